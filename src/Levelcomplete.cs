@@ -334,7 +334,7 @@ public class Levelcomplete : MonoBehaviour
 			newsmoothfollow.showbtns=false;
 			selectedBikeData.cameFromLevelCompeter=true;
 			
-			Loading.levelName="Truckselection";
+			Loading.levelName="TruckSelection";
 
 
 			SetToActiveButton(next.gameObject,"Loading");

@@ -246,7 +246,7 @@ public class menu : MonoBehaviour
             Debug.Log("Remove Ads");
             // Buys the first SKU in the list, so the order of allSkus decides what this button
             // sells.
-            GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[0]);
+            GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[0]);
         }
 
         if (rateUsBtn.GetScreenRect().Contains(position))

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Set by JControlledCar; nothing reads it.
+/// </summary>
+public class waypoints : MonoBehaviour {
+
+	public static bool islanded;
+}
