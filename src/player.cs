@@ -302,14 +302,18 @@ public class player : MonoBehaviour
 	void SetFrontSlip(float currentForwardFriction, float currentSidewayFriction) {
 		float currentSidewayFriction1 = currentSidewayFriction;
 		float currentForwardFriction1 = currentForwardFriction;
-		float SetF = frontleft.forwardFriction.stiffness;
-		float SetFR = frontright.forwardFriction.stiffness;
-		float SetFS = frontleft.sidewaysFriction.stiffness;
-		float SetFRS = frontright.sidewaysFriction.stiffness;
-		SetF = currentForwardFriction1;
-		SetFR = currentForwardFriction1;
-		SetFRS = currentSidewayFriction1;
-		SetFS = currentSidewayFriction1;
+		WheelFrictionCurve SetF = frontleft.forwardFriction;
+		WheelFrictionCurve SetFR = frontright.forwardFriction;
+		WheelFrictionCurve SetFS = frontleft.sidewaysFriction;
+		WheelFrictionCurve SetFRS = frontright.sidewaysFriction;
+		SetF.stiffness = currentForwardFriction1;
+		SetFR.stiffness = currentForwardFriction1;
+		SetFRS.stiffness = currentSidewayFriction1;
+		SetFS.stiffness = currentSidewayFriction1;
+		frontleft.forwardFriction = SetF;
+		frontright.forwardFriction = SetFR;
+		frontleft.sidewaysFriction = SetFS;
+		frontright.sidewaysFriction = SetFRS;
 
 	}
 }
