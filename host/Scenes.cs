@@ -252,7 +252,7 @@ public static class Scenes
 				controls[i] = Gui(steps[i], 0.35f, 0.6f, 400f, 80f, help).gameObject;
 			Gui("Accelerate1", 0.35f, 0.5f, 400f, 80f, help).enabled = false;
 			Gui("DriveSafe", 0.35f, 0.5f, 400f, 80f, help).enabled = false;
-			Gui("Close", 0.5f, 0.9f, 64f, 64f, help).enabled = false;
+			Gui("Close", 0.5f, 0.92f, 64f, 64f, help).enabled = false;
 			foreach (GameObject c in controls)
 				c.guiTexture.enabled = false;
 			help.AddComponent<HelpTutorial>().Controls = controls;

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>The simple bus controller player and the simple input script multitouch1, which no scene of the host
 /// holds: each test puts them on a bus or a panel of its own.</summary>
-public class ControllerTests
+public class ControllerTests : GameTest
 {
 	static player Bus()
 	{
@@ -63,8 +63,11 @@ public class ControllerTests
 		Assert.Equal(0f, bus.rigidbody.velocity.z);
 		bus.frontleft.rpm = -100f;
 		Game.Do("hold 100 100");
-		Assert.Equal(0.05f, bus.frontright.forwardFriction.stiffness);
-		Assert.Equal(0.022f, bus.frontleft.sidewaysFriction.stiffness);
+		foreach (WheelCollider wheel in new[] { bus.frontleft, bus.frontright })
+		{
+			Assert.Equal(0.05f, wheel.forwardFriction.stiffness);
+			Assert.Equal(0.022f, wheel.sidewaysFriction.stiffness);
+		}
 		Assert.Equal(1f, bus.rearleft.forwardFriction.stiffness);
 		Game.Do("release");
 	}

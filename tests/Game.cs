@@ -6,6 +6,15 @@ using Xunit;
 // The scripts keep static state, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+/// <summary>Fails a test whose scripts logged an exception (the engine stand-in logs them, as Unity does).</summary>
+public abstract class GameTest : IDisposable
+{
+	public void Dispose()
+	{
+		Assert.DoesNotContain("Exception:", Game.log.ToString());
+	}
+}
+
 /// <summary>Starts the game afresh through the host's scene table, and drives it with the host's commands.</summary>
 static class Game
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The garage (TruckSelection) and the level picker.</summary>
-public class GarageTests
+public class GarageTests : GameTest
 {
 	static void Garage(int score)
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The level-complete screen: grading, saving, and its buttons.</summary>
-public class LevelCompleteTests
+public class LevelCompleteTests : GameTest
 {
 	static void Complete(int level, float seconds, int unlocked)
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Driving a level: controls, camera, damage, stops, the tutorial and the fail screen.</summary>
-public class LevelTests
+public class LevelTests : GameTest
 {
 	/// <summary>A level with the tutorial done, past its intro.</summary>
 	static JControlledCar Level(string level)
@@ -41,6 +41,24 @@ public class LevelTests
 		Game.Do("tap pause");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.NotNull(Game.Find("pausescreen"));
+	}
+
+	[Fact]
+	public void GearsFollowTheTorqueSignThenTheMotorRpm()
+	{
+		JControlledCar bus = Level("LEVEL2");
+		Game.Do("hold Drive", "wait 0.1");
+		Assert.Equal(0, bus.CurrentGear);
+		Game.Do("release", "swipe 859 180 859 60 0.3", "hold Drive", "wait 0.1");
+		Assert.Equal(1, bus.CurrentGear);
+		foreach (float rpm in new[] { 1000f, 0f })
+		{
+			foreach (WheelData wheel in bus.wheels)
+				wheel.col.rpm = rpm;
+			Game.Do("wait 0.1");
+			Assert.Equal(rpm > 0f ? 2 : 1, bus.CurrentGear);
+		}
+		Game.Do("release");
 	}
 
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Menu, Loading, Store and Settings.</summary>
-public class ScreenTests
+public class ScreenTests : GameTest
 {
 	[Fact]
 	public void MenuSavesDefaultsAndItsButtonsAct()
