@@ -7,12 +7,12 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, Escape, LeftArrow, RightArrow, UpArrow, DownArrow, PageUp, PageDown, A, G, T
+		Escape, LeftArrow, RightArrow, UpArrow, DownArrow, PageUp, PageDown, A, G, T
 	}
 
 	public enum TouchPhase
 	{
-		Began, Moved, Stationary, Ended, Canceled
+		Began, Moved, Ended, Canceled
 	}
 
 	public struct Touch

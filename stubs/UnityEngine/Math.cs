@@ -33,8 +33,6 @@ namespace UnityEngine
 		{
 			return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
 		}
-
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Vector3
@@ -76,8 +74,6 @@ namespace UnityEngine
 				return length > 1e-5f ? this * (1f / length) : zero;
 			}
 		}
-
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
 	}
 
 	public struct Quaternion
