@@ -73,11 +73,12 @@ public static class Scenes
 		return go;
 	}
 
-	private static void MainCamera()
+	private static GameObject MainCamera()
 	{
 		GameObject cam = Obj("Main Camera");
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
+		return cam;
 	}
 
 	private static void Menu()
@@ -136,6 +137,8 @@ public static class Scenes
 		for (int i = 0; i < 10; i++)
 			Box("Level" + (i + 1), 160f + i % 5 * 240f, i < 5 ? 560f : 320f, 10f, 180f, 180f).AddComponent<Renderer>();
 		Gui("unlockAllLevel", 0.4f, 0.04f, 250f, 80f);
+		foreach (string name in new[] { "5Unlock", "7Unlock", "8Unlock", "9Unlock", "fbshare", "lock2", "lock3", "lock4", "lock5" })
+			Obj(name);
 		Obj("levels").AddComponent<Levelselection>();
 	}
 
@@ -260,10 +263,7 @@ public static class Scenes
 		}
 
 		// Last, as its Awake spawns the chosen bus, whose JControlledCar looks up all of the above.
-		GameObject cam = Obj("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.AddComponent<newsmoothfollow>().Help = help;
+		MainCamera().AddComponent<newsmoothfollow>().Help = help;
 	}
 
 	/// <summary>The prefab Bus1 to Bus5: body, cockpit, doors, sensors, rear camera and four wheels.</summary>
