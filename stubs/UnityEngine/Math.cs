@@ -228,16 +228,8 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
+		public static Color white { get { return new Color { r = 1f, g = 1f, b = 1f, a = 1f }; } }
+		public static Color black { get { return new Color { a = 1f }; } }
 	}
 
 	public static class Mathf

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class PlayerLoop
 	{
-		public const float frameTime = 1f / 30f;
+		private const float frameTime = 1f / 30f;
 
 		/// <summary>The host's builder for each scene name.</summary>
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		internal class Routine
 		{
-			public MonoBehaviour owner;
 			public IEnumerator body;
 			public float resumeAt;
 		}
