@@ -204,7 +204,8 @@ public class JControlledCar : JCar {
 	
 	// Update is called once per frame
 	private void Update () {
-		if (Input.GetKeyDown(KeyCode.Escape) || (Application.isEditor && Input.GetKeyDown(KeyCode.A))) {
+		// On the level-fail screen the key belongs to that screen, which leaves the level unpaused.
+		if ((Input.GetKeyDown(KeyCode.Escape) || (Application.isEditor && Input.GetKeyDown(KeyCode.A))) && !LevelFailObj.activeInHierarchy) {
 			
 			rearcamera.gameObject.SetActive(false);
 			camborder.gameObject.SetActive(false);

@@ -37,6 +37,8 @@ public class LevelFailScreen : MonoBehaviour
 		}
 		if (Input.GetKeyDown(KeyCode.Escape) || (Application.isEditor && Input.GetKeyDown(KeyCode.LeftArrow)))
 		{
+			Time.timeScale = 1f;
+			JControlledCar.levelfail = false;
             Application.LoadLevel("TruckSelection");
 		}
 	}

@@ -156,5 +156,10 @@ public class LevelTests : GameTest
 		Game.Load("levelfail");
 		Game.Do("key Escape");
 		Assert.Equal("TruckSelection", Game.Scene);
+		Game.Load("LEVEL2");
+		Game.Do("tap 640 400", "hit person", "key Escape");
+		Assert.Equal("TruckSelection", Game.Scene);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(JControlledCar.levelfail);
 	}
 }
