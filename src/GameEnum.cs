@@ -8,9 +8,9 @@ public class gameEnum : MonoBehaviour {
 	public static string Score = "Score";
 	public static string LevelsUnlocked = "LevelsUnlocked";
 	public static string Bus2unlocked = "bike1data";
-	public static string Bus3unlocked = "bike1data"; 
-	public static string Bus4unlocked = "bike1data"; 
-	public static string Bus5unlocked = "bike1data"; 
+	public static string Bus3unlocked = "bike2data"; 
+	public static string Bus4unlocked = "bike3data"; 
+	public static string Bus5unlocked = "bike4data"; 
 	public static string time = "";
 	public static string NoAds = "NoAds";
 	/// <summary>

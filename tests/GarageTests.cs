@@ -30,6 +30,9 @@ public class GarageTests : GameTest
 		Game.Do("tap bus3");
 		Assert.Equal("Loading", Game.Scene);
 		Assert.Equal("LEVELSELECTION", Loading.levelName);
+		Game.Load("TruckSelection");
+		Game.Do("wait 0.1");
+		Assert.NotNull(Game.Find("fbshare"));
 	}
 
 	[Fact]
