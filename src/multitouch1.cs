@@ -64,15 +64,17 @@ public class multitouch1 : MonoBehaviour
 //		if the gear control function is clicked,sets the value of geargame object flase if is previously true and vice versa.
 		if (Ggear.GetScreenRect().Contains(position))
 		{
-			// Flips on every frame the gear button is under a touch or the held mouse, so holding
-			// it toggles repeatedly rather than once per press.
-			if(gearG==false)
+			// Flips once per press: only when the button was free last frame, and once however
+			// many touches (or the mouse that mirrors one) cover it.
+			if(Released && gearG==false)
 			{
 				gearG=true;
-			} else if(gearG==true)
+			} else if(Released && gearG==true)
 			{
 				gearG=false;
 			}
+			Released=false;
+			BTouchCount++;
 		}
 		// Steering area is the size-by-size square centred at one eighth of the screen width and
 		// half its height.
@@ -118,10 +120,11 @@ public class multitouch1 : MonoBehaviour
 		//if something is touched the steer button then it is rotated at an angle.
         if(steertouch)
         {
-            // GUI.matrix is restored straight after rotating, so later GUI calls draw unrotated.
+            // The wheel is drawn rotated, then GUI.matrix is restored so later GUI calls draw unrotated.
             Matrix4x4 savedMatrix = GUI.matrix;
 
             GUIUtility.RotateAroundPivot(angle, pivot);
+            GUI.DrawTexture(rect, texture.texture);
             GUI.matrix = savedMatrix;
         }
     }
@@ -134,6 +137,8 @@ public class multitouch1 : MonoBehaviour
 		// Reset before scanning input so a released button reads as false on this frame.
 		accelG = false;
 		deAccelG = false;
+		Released = BTouchCount == 0;
+		BTouchCount = 0;
 
 		// Set each frame so every finger is reported and each can press a different button at
 		// once.

@@ -142,8 +142,12 @@ public class player : MonoBehaviour
 		{
 			float tempaccel=accel;
 			// Brake shrinks stored accel by a tenth per step: 0.25 becomes 0.225, then 0.2025;
-			// wheel torque itself is not changed here.
+			// the wheels take the reduced torque as in forward mode.
 			accel-=tempaccel/10;
+			frontleft.motorTorque = accel;
+			frontright.motorTorque =accel;
+			rearleft.motorTorque =engtorque/gearratio[currentgear]*accel/2;
+			rearright.motorTorque =engtorque/gearratio[currentgear]*accel/2;
 		} else if(!isbrake&&!isaccelarate)//on the release of both the game control buttons,the bike is at its rest.for perfect delaery.
 		{
 			// With no input the body velocity is zeroed every step, so the bus stops instantly

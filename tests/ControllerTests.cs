@@ -48,6 +48,10 @@ public class ControllerTests : GameTest
 		bus.frontleft.rpm = bus.frontright.rpm = 300f;
 		Game.Do("wait 0.1");
 		Assert.Equal(0, bus.currentgear);
+		multitouch.accelG = false;
+		multitouch.deAccelG = true;
+		Game.Do("wait 0.1");
+		Assert.True(bus.rearleft.motorTorque < 250f / 4f * 0.25f / 2f * 0.9f, "braking lowers the torque");
 	}
 
 	[Fact]
@@ -127,6 +131,8 @@ public class ControllerTests : GameTest
 		Assert.True(multitouch1.gearG);
 		Game.Do("tap gear");
 		Assert.False(multitouch1.gearG);
+		Game.Do("hold gear", "wait 0.1", "release");
+		Assert.True(multitouch1.gearG);
 		Game.Do("holdkey UpArrow", "holdkey DownArrow");
 		Assert.True(multitouch1.accelG && multitouch1.deAccelG);
 		Game.Do("releasekey UpArrow", "releasekey DownArrow");
