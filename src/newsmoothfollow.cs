@@ -230,6 +230,8 @@ public class newsmoothfollow : MonoBehaviour
             height = 10f;
             distance = 12f;
             Cam();
+            drivertex.gameObject.SetActive(false);
+            base.camera.fieldOfView = 60f;
             base.transform.parent = null;
         }
         else if (camviewvalue == 3)
