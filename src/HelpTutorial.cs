@@ -68,6 +68,7 @@ public class HelpTutorial : MonoBehaviour
 		doonce1 = false;
 		OnlyOnce = false;
 		onetime = false;
+		checkOnce = false;
 		MoreCamAngle = true;
 		finishOnce = false;
 		acc = GameObject.Find("Accelerate1").guiTexture;

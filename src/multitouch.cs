@@ -246,7 +246,11 @@ public class multitouch : MonoBehaviour
                 if (HelpTutorial.Reverse && changetexture.swipegear && HelpTutorial.Accelerate)
                 {
                     accelG = true;
-                    Invoke("GearUP", 2f);
+                    if (!HelpTutorial.checkOnce)
+                    {
+                        Invoke("GearUP", 2f);
+                        HelpTutorial.checkOnce = true;
+                    }
                 }
 
                 if (HelpTutorial.GearUp && !changetexture.swipegear && HelpTutorial.Accelerate)
