@@ -18,7 +18,7 @@ public class Loading : MonoBehaviour
 	{
 		this.proStatus = 0;
 		this.endProgress = 1f;
-		this.LoadingBG.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.LoadingBG.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.fontStyle.fontSize = 35;
 		this.fontStyle.normal.textColor = Color.white;
 	}
@@ -57,7 +57,7 @@ public class Loading : MonoBehaviour
 	public static void setGUIScale()
 	{
 		// GUI rects are laid out for 1280x800; on 1920x1200 both factors are 1.5.
-		Loading.Vec3 = new Vector3((float)Screen.width / 1280f, (float)Screen.height / 800f, 1f);
+		Loading.Vec3 = new Vector3(Screen.width / 1280f, Screen.height / 800f, 1f);
 		GUI.matrix = Matrix4x4.Scale(Loading.Vec3);
 	}
 }

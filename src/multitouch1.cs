@@ -101,9 +101,8 @@ public class multitouch1 : MonoBehaviour
 	//for the steering functionality
     void UpdateSettings()
     {
-        // Integer division happens before the float cast: at 1000 px width the x is 125, not 125.0
-        // of a fractional result.
-        pos = new Vector2((float)(Screen.width/8), (float)(Screen.height/2));
+        // Integer division: at 1004 px width the x is 125, not 125.5.
+        pos = new Vector2(Screen.width/8, Screen.height/2);
         rect = new Rect(pos.x - size.x * 0.5f, pos.y - size.y * 0.5f, size.x, size.y);
         pivot = new Vector2(rect.xMin + rect.width * 0.5f, rect.yMin + rect.height * 0.5f);
     }

@@ -285,7 +285,7 @@ public class newsmoothfollow : MonoBehaviour
         if (showbtns)
         {
             float num = Time.time - startTime;
-            restSeconds = (float)countDownSeconds - num;
+            restSeconds = countDownSeconds - num;
             if (restSeconds == 60f)
             {
                 print("One Minute Left");

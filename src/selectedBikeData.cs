@@ -73,15 +73,15 @@ public class selectedBikeData : MonoBehaviour {
 		
 		fb.guiTexture .pixelInset = new Rect(0,0,Screen.width/3.5f,Screen.width/15);
 		
-		bus1 = GameObject.Find("Bus1") as GameObject;
+		bus1 = GameObject.Find("Bus1");
 		
-		bus2 = GameObject.Find("Bus2") as GameObject;
+		bus2 = GameObject.Find("Bus2");
 		
-		bus3 = GameObject.Find("Bus3") as GameObject;
+		bus3 = GameObject.Find("Bus3");
 		
-		bus4 = GameObject.Find("Bus4") as GameObject;
+		bus4 = GameObject.Find("Bus4");
 		
-		bus5 = GameObject.Find("Bus5") as GameObject;
+		bus5 = GameObject.Find("Bus5");
 		
 		Debug.Log("bus3="+PlayerPrefs.GetString(gameEnum.Bus3unlocked));
 		

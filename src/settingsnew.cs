@@ -49,13 +49,13 @@ public class settingsnew : MonoBehaviour  {
 		// GameObject.Find returns null when no object has this name, so every lookup in Start
 		// needs the matching object in the scene or Start throws. Later insets are sized from
 		// Screen.width and Screen.height so the layout scales with resolution.
-		background.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		background.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
         vehicle = GameObject.Find ("vehicle").guiTexture;
-		vehicle.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 2), Screen.height / 1.3f);
+		vehicle.pixelInset = new Rect(0f, 0f, Screen.width / 2, Screen.height / 1.3f);
 		title = GameObject.Find("title").guiTexture;
-		// The integer divisions run before the cast. At 1280 wide, 1280 / 9 = 142 and 1280 / 10 =
-		// 128, so the title inset is 142 x 128.
-		title.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 9), (float)(Screen.width / 10));
+		// Integer divisions: at 1280 wide, 1280 / 9 = 142 and 1280 / 10 = 128, so the title inset
+		// is 142 x 128.
+		title.pixelInset = new Rect(0f, 0f, Screen.width / 9, Screen.width / 10);
 		mute = GameObject.Find("mute").guiTexture;
 		// These three insets keep their own width and height but have their origin reset to 0,0 by
 		// SetToScaleController.
@@ -65,33 +65,33 @@ public class settingsnew : MonoBehaviour  {
 		mgames = GameObject.Find("mgames").guiTexture;
 		SetToScaleController(mgames);
 		fb = GameObject.Find ("setting").guiTexture;
-		fb.pixelInset = new Rect(0f, 0f, (float)(Screen.width /13), (float)(Screen.width/15));
+		fb.pixelInset = new Rect(0f, 0f, Screen.width /13, Screen.width/15);
 	
 		lvlcombox = GameObject.Find ("innerbox").guiTexture;
 		lvlcombox.pixelInset = new Rect(0f, 0f, Screen.width / 1.35f, Screen.height / 1.1f);
 
 		lvlcomtext = GameObject.Find("lvltext").guiTexture;
-		lvlcomtext.pixelInset = new Rect(0f, 0f,(float)(Screen.width / 4), (float)(Screen.width / 10));
+		lvlcomtext.pixelInset = new Rect(0f, 0f,Screen.width / 4, Screen.width / 10);
 		lvltext = GameObject.Find ("leveltext").guiTexture;
-		lvltext.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 6), (float)(Screen.width / 24));
+		lvltext.pixelInset = new Rect(0f, 0f, Screen.width / 6, Screen.width / 24);
 	
 
 		lboard = GameObject.Find("lBorad").guiTexture;
-		lboard.pixelInset = new Rect(0f, 0f, Screen.width / 9.5f, (float)(Screen.height / 4));
+		lboard.pixelInset = new Rect(0f, 0f, Screen.width / 9.5f, Screen.height / 4);
 
 		google = GameObject.Find ("google").guiTexture;
-		google.pixelInset = new Rect(0f, 0f, (float)(Screen.width/5), (float)(Screen.height / 12));
+		google.pixelInset = new Rect(0f, 0f, Screen.width/5, Screen.height / 12);
 
 		achiev = GameObject.Find("Achievements").guiTexture;
-		achiev.pixelInset = new Rect(0f, 0f, Screen.width / 9.5f, (float)(Screen.height / 4));
+		achiev.pixelInset = new Rect(0f, 0f, Screen.width / 9.5f, Screen.height / 4);
 		noAds = GameObject.Find("gplus").guiTexture;
-		noAds.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 13), (float)(Screen.width / 14));
+		noAds.pixelInset = new Rect(0f, 0f, Screen.width / 13, Screen.width / 14);
 
 		copyright = GameObject.Find("copyright").guiTexture;
-		copyright.pixelInset = new Rect(0f, 0f, (float)(Screen.width/3), (float)(Screen.width / 17));
+		copyright.pixelInset = new Rect(0f, 0f, Screen.width/3, Screen.width / 17);
 
         bribevia = GameObject.Find("webaddress").guiTexture;
-        bribevia.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 4), (float)(Screen.width / 12));
+        bribevia.pixelInset = new Rect(0f, 0f, Screen.width / 4, Screen.width / 12);
 		// All inset origins are 0,0, so the transform position set by the tweens alone decides
 		// where each graphic sits on screen.
 		iTween.FadeTo (background.gameObject, iTween.Hash ("alpha", 1, "time", .5, "delay", 0, "easetype", "easeincubic"));

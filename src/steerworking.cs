@@ -108,7 +108,7 @@ public class steerworking : MonoBehaviour {
 				
 				if(!Mathf.Approximately(0,wheelAngle)){ //If wheel is not at 0 yet, move it back towards 0 at wheelFreeSpeed degrees per second.
 					
-					float speed = wheelFreeSpeed*Time.deltaTime*1; 
+					float speed = wheelFreeSpeed*Time.deltaTime; 
 					
 					// Snaps to 0 instead of overshooting. At 60 fps each step is 5 degrees, so a
 					// full 300 returns in 1 second.
@@ -118,10 +118,10 @@ public class steerworking : MonoBehaviour {
 					}
 					
 					if (wheelAngle > 0)
-					wheelAngle -= (float)speed;
+					wheelAngle -= speed;
 					
 					else 
-					wheelAngle += (float)speed;
+					wheelAngle += speed;
 				}
 			
 			}
@@ -147,7 +147,7 @@ public class steerworking : MonoBehaviour {
 				
 				if(!Mathf.Approximately(0,wheelAngle)){ //If wheel is not at 0 yet, move it back towards 0 at wheelFreeSpeed degrees per second.
 					
-					float speed = wheelFreeSpeed*Time.deltaTime*1; 
+					float speed = wheelFreeSpeed*Time.deltaTime; 
 					
 					if(Mathf.Abs(speed) > Mathf.Abs(wheelAngle)) {
 						wheelAngle = 0.0f;
@@ -155,10 +155,10 @@ public class steerworking : MonoBehaviour {
 					}
 					
 					if (wheelAngle > 0)
-						wheelAngle -= (float)speed;
+						wheelAngle -= speed;
 					
 					else 
-						wheelAngle += (float)speed;
+						wheelAngle += speed;
 				}
 			}
 		}
