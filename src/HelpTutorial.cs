@@ -133,7 +133,7 @@ public class HelpTutorial : MonoBehaviour
 	void SetToScaleController(GUITexture guiObject)
 	{
 		// Keeps the texture's width and height but passes a zero origin to ScaleController.
-		guiObject.pixelInset = ScaleController.scaledRect( 0.0f,0.0f ,guiObject.gameObject.guiTexture.pixelInset.width,guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset = ScaleController.scaledRect( 0.0f,0.0f ,guiObject.pixelInset.width,guiObject.pixelInset.height);
 	}
 	
 	void OnGUI()

@@ -111,10 +111,10 @@ public class JControlledCar : JCar {
 		
 		skip = GameObject.Find("skip").guiTexture;
 		// The skip area covers the whole screen, so any tap while it is active skips.
-		skip.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+		skip.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		
 		camborder = GameObject.Find("cameraborder").guiTexture;
-		camborder.guiTexture.texture = Resources.Load("frame") as Texture2D;
+		camborder.texture = Resources.Load("frame") as Texture2D;
 		camborder.gameObject.SetActive(false);
 		
 		rearcamera = GameObject.Find("Rearcamera").camera;
@@ -168,14 +168,14 @@ public class JControlledCar : JCar {
 			camsymbol = Resources.Load("cameranight") as Texture2D;
 			crotate = Resources.Load("rotatenight") as Texture2D;
 			acrotate = Resources.Load("rotate1night") as Texture2D;
-			pausesymbol.guiTexture.texture = Resources.Load("pausenight") as Texture2D;
+			pausesymbol.texture = Resources.Load("pausenight") as Texture2D;
 			light1.SetActive(true);
 		}
 		else{
 			camsymbol = Resources.Load("camera") as Texture2D;
 			crotate = Resources.Load("rotate") as Texture2D;
 			acrotate = Resources.Load("rotate1") as Texture2D;
-			pausesymbol.guiTexture.texture = Resources.Load("pause1") as Texture2D;
+			pausesymbol.texture = Resources.Load("pause1") as Texture2D;
 			light1.SetActive(false);
 		}
 		
@@ -195,8 +195,8 @@ public class JControlledCar : JCar {
 		takeoffpass.gameObject.SetActive (false);
 		
 		damage = GameObject.Find("damagebar").guiTexture;
-		damage.guiTexture.texture = Resources.Load("d1") as Texture2D;
-		damage.guiTexture.pixelInset = new Rect (0, 0, Screen.width / 5.6f, Screen.width / 24);
+		damage.texture = Resources.Load("d1") as Texture2D;
+		damage.pixelInset = new Rect (0, 0, Screen.width / 5.6f, Screen.width / 24);
 		
 		//get character
 		char2 = GameObject.Find("characters2");
@@ -280,7 +280,7 @@ public class JControlledCar : JCar {
 				if (camview != 2  && !pausebg.gameObject.activeInHierarchy) {
 					
 					camborder.gameObject.SetActive(true);
-					camborder.guiTexture.pixelInset = new Rect(-Screen.width / 18,0,Screen.width / 2.5f,Screen.width / 3.5f);
+					camborder.pixelInset = new Rect(-Screen.width / 18,0,Screen.width / 2.5f,Screen.width / 3.5f);
 					
 					//Activates the rearcamera and enable the preview of the rearcamera only if the player intends to 
 					if (damagecount != 0) {
@@ -417,10 +417,10 @@ public class JControlledCar : JCar {
 			// These checks use exact equality, so they only work while damage changes in steps of
 			// 30 from 90.
 			if (damagecount == 60) {
-				damage.guiTexture.texture = Resources.Load("d2") as Texture2D;
+				damage.texture = Resources.Load("d2") as Texture2D;
 			}		
 			if (damagecount == 30) {
-				damage.guiTexture.texture = Resources.Load("d3") as Texture2D;
+				damage.texture = Resources.Load("d3") as Texture2D;
 			}
 			
 			//After third collision with obstacle, level fails
@@ -632,7 +632,7 @@ public class JControlledCar : JCar {
 	//setting camera to scale for all device
 	private void SetToScaleController(GUITexture guiObject)
 	{
-		guiObject.pixelInset = ScaleController.scaledRect(0, 0, guiObject.gameObject.guiTexture.pixelInset.width, guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset = ScaleController.scaledRect(0, 0, guiObject.pixelInset.width, guiObject.pixelInset.height);
 	}
 
 	

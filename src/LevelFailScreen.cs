@@ -45,7 +45,7 @@ public class LevelFailScreen : MonoBehaviour
 	private void SetToScaleController(GUITexture guiObject)
 	{
 		// Keeps the authored inset size but scales it and resets the offset to the scaled origin.
-		guiObject.pixelInset = ScaleController.scaledRect(0f, 0f, guiObject.gameObject.guiTexture.pixelInset.width, guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset = ScaleController.scaledRect(0f, 0f, guiObject.pixelInset.width, guiObject.pixelInset.height);
 	}
 	private void MovementControl(Vector2 position)
 	{

@@ -96,7 +96,7 @@ public class Levelselection : MonoBehaviour
 		
 		// Passes the inset's authored width and height through ScaleController.scaledRect and
 		// resets the offset to 0,0.
-		guiObject.pixelInset= ScaleController.scaledRect(0f,0f, guiObject.gameObject.guiTexture.pixelInset.width,  guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset= ScaleController.scaledRect(0f,0f, guiObject.pixelInset.width,  guiObject.pixelInset.height);
 	}
 
 	void move(Vector2 position){

@@ -135,7 +135,7 @@ public class Store : MonoBehaviour
 
 	private void SetToScaleController(GUITexture guiObject){
 
-		guiObject.pixelInset= ScaleController.scaledRect(0f,0f, guiObject.gameObject.guiTexture.pixelInset.width,  guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset= ScaleController.scaledRect(0f,0f, guiObject.pixelInset.width,  guiObject.pixelInset.height);
 	}
 
 	private void Update()

@@ -76,7 +76,7 @@ public class TruckSelectionButtons : MonoBehaviour {
 	void SetToScaleController(GUITexture guiObject)
 	{
 		
-		guiObject.pixelInset = ScaleController.scaledRect( 0, 0,guiObject.gameObject.guiTexture.pixelInset.width,guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset = ScaleController.scaledRect( 0, 0,guiObject.pixelInset.width,guiObject.pixelInset.height);
 
 
 	}	

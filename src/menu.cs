@@ -161,7 +161,7 @@ public class menu : MonoBehaviour
         google.pixelInset = new Rect(0f, 0f, Screen.width / 5f, Screen.width / 23);
         box = GameObject.Find("box").guiTexture;
         // Same screen: about 301 wide (1280 / 4.25) and 320 tall (1280 / 4).
-        box.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width / 4.25f, Screen.width / 4);
+        box.pixelInset = new Rect(0f, 0f, Screen.width / 4.25f, Screen.width / 4);
         iTween.FadeTo(title.gameObject, iTween.Hash("alpha", 1, "time", 1, "delay", 0.2f, "easetype", "easeincubic"));
         iTween.ScaleTo(title.gameObject,
             iTween.Hash("x", 0.1f, "y", 0.1f, "time", 1f, "delay", 0f, "easetype", "easeOutElastic"));
@@ -194,8 +194,8 @@ public class menu : MonoBehaviour
     /// </summary>
     private void SetToScaleController(GUITexture guiObject)
     {
-        guiObject.pixelInset = ScaleController.scaledRect(0f, 0f, guiObject.gameObject.guiTexture.pixelInset.width,
-            guiObject.gameObject.guiTexture.pixelInset.height);
+        guiObject.pixelInset = ScaleController.scaledRect(0f, 0f, guiObject.pixelInset.width,
+            guiObject.pixelInset.height);
     }
 
     private void Update()

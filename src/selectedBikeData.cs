@@ -63,7 +63,7 @@ public class selectedBikeData : MonoBehaviour {
 		bg = GameObject .Find ("BG").guiTexture ;
 		
 		// Background is stretched to the full screen size.
-		bg.guiTexture .pixelInset = new Rect(0,0,Screen.width,Screen.height);
+		bg.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		
 		store=GameObject.Find("store").guiTexture;
 
@@ -71,7 +71,7 @@ public class selectedBikeData : MonoBehaviour {
 
 		fb = GameObject .Find ("fbshare").guiTexture ;
 		
-		fb.guiTexture .pixelInset = new Rect(0,0,Screen.width/3.5f,Screen.width/15);
+		fb.pixelInset = new Rect(0,0,Screen.width/3.5f,Screen.width/15);
 		
 		bus1 = GameObject.Find("Bus1");
 		
@@ -130,7 +130,7 @@ public class selectedBikeData : MonoBehaviour {
 
 	void SetToScaleController(GUITexture guiObject){
 
-		guiObject.pixelInset=ScaleController.scaledRect(0,0,guiObject.gameObject.guiTexture.pixelInset.width,guiObject.gameObject.guiTexture.pixelInset.height);
+		guiObject.pixelInset=ScaleController.scaledRect(0,0,guiObject.pixelInset.width,guiObject.pixelInset.height);
 
 	}
 	

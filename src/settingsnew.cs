@@ -131,7 +131,7 @@ public class settingsnew : MonoBehaviour  {
 	/// </summary>
 	void SetToScaleController(GUITexture guiObject){
 
-			guiObject.pixelInset = ScaleController.scaledRect (0, 0,guiObject.gameObject.guiTexture.pixelInset.width,guiObject.gameObject.guiTexture.pixelInset.height);
+			guiObject.pixelInset = ScaleController.scaledRect (0, 0,guiObject.pixelInset.width,guiObject.pixelInset.height);
 		
 	}
 	
