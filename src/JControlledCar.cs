@@ -133,8 +133,8 @@ public class JControlledCar : JCar {
 		LevelFailObj = GameObject.Find("LevelfailScreen");
 		pausebg = GameObject.Find("pausescreen").guiTexture;
 		pausebg.pixelInset = new Rect (Screen.width/20, -Screen.width/7, Screen.width/1.75f, Screen.width/4);
-		PauseObject.gameObject.SetActive (false);
-		LevelFailObj.gameObject.SetActive (false);
+		PauseObject.SetActive (false);
+		LevelFailObj.SetActive (false);
 		ispark = false;
 		
 		disableLoadDrag = false;
@@ -152,7 +152,7 @@ public class JControlledCar : JCar {
 		// instructions is not assigned here.
 		if (currentlevel == 1 && PlayerPrefs.GetInt ("FinishTutorial") == 1) {
 			HelpPop.guiTexture.pixelInset = new Rect (0, 0, Screen.width / 1.6f, Screen.width / 4);
-			iTween.MoveTo (HelpPop.gameObject, iTween.Hash ("y", 0.35f, "time", 0.5, "delay", 0.1, "easetype", "easeOutQuint"));
+			iTween.MoveTo (HelpPop, iTween.Hash ("y", 0.35f, "time", 0.5, "delay", 0.1, "easetype", "easeOutQuint"));
 			instructions = GameObject.Find ("instructions");
 			instructions.guiTexture.pixelInset = new Rect (0, 0, Screen.width / 1.6f, Screen.width / 4);
 		}
@@ -185,14 +185,14 @@ public class JControlledCar : JCar {
 		bus2obj = GameObject.Find ("bus2trig");
 		bus3obj = GameObject.Find ("bus3trig");
 		bus4obj = GameObject.Find ("bus4trig");
-		doorcl.gameObject.SetActive(true);
-		doorop.gameObject.SetActive(false);
+		doorcl.SetActive(true);
+		doorop.SetActive(false);
 		dest1move=false;
 		dest2move=false;
 		dest3move=false;
 		
 		takeoffpass = GameObject.Find("Takeoffpass");
-		takeoffpass.gameObject.SetActive (false);
+		takeoffpass.SetActive (false);
 		
 		damage = GameObject.Find("damagebar").guiTexture;
 		damage.texture = Resources.Load("d1") as Texture2D;
@@ -210,7 +210,7 @@ public class JControlledCar : JCar {
 			rearcamera.gameObject.SetActive(false);
 			camborder.gameObject.SetActive(false);
 			pausebg.gameObject.SetActive(true);
-			PauseObject.gameObject.SetActive(true);
+			PauseObject.SetActive(true);
 			// A time scale of 0 also freezes physics and the WaitForSeconds in the stop
 			// coroutines. The same steps run from the on-screen pause button.
 			Time.timeScale = 0;
@@ -404,7 +404,7 @@ public class JControlledCar : JCar {
 		if (col.gameObject.name=="obstacle" && PlayerPrefs.GetInt ("FinishTutorial") == 1) {
 			print ("in health");
 			backfire.transform.position = col.contacts[0].thisCollider.transform.position;
-			backfire.gameObject.SetActive(true);
+			backfire.SetActive(true);
 			
 			//health calculations through damage bar
 			
@@ -440,7 +440,7 @@ public class JControlledCar : JCar {
 	private void OnCollisionExit (Collision colex) {
 		if (colex.gameObject.name=="obstacle") {
 			backfire.transform.position = new Vector3(0,0,0);
-			backfire.gameObject.SetActive(false);
+			backfire.SetActive(false);
 		}
 	}
 
@@ -450,7 +450,7 @@ public class JControlledCar : JCar {
 		rearcamera.gameObject.SetActive(false);
 		newsmoothfollow.showbtns=false;
 		
-		LevelFailObj.gameObject.SetActive(true);
+		LevelFailObj.SetActive(true);
         LevelFailObj.GetComponent<LevelFailScreen>().ShowAd();
 
 		
@@ -478,32 +478,32 @@ public class JControlledCar : JCar {
 		// Each bus trigger object is deactivated so its flag is set only once.
 		if (cold.gameObject.name == "bus1trig") {
 			wpobstacle.bus1trigger = true;
-			bus1obj.gameObject.SetActive(false);
+			bus1obj.SetActive(false);
 		}
 		if (cold.gameObject.name == "bus2trig") {
 			wpobstacle.bus2trigger = true;
-			bus2obj.gameObject.SetActive(false);
+			bus2obj.SetActive(false);
 		}
 		if (cold.gameObject.name == "bus3trig") {
 			wpobstacle.bus3trigger = true;
-			bus3obj.gameObject.SetActive(false);
+			bus3obj.SetActive(false);
 		}
 		if (cold.gameObject.name == "bus4trig") {
 			wpobstacle.bus4trigger = true;
-			bus4obj.gameObject.SetActive(false);
+			bus4obj.SetActive(false);
 		}
 		
 	}
 	
 	//dooropen and close functions
 	private void dooropen() {
-		doorop.gameObject.SetActive (true);
-		doorcl.gameObject.SetActive (false);
+		doorop.SetActive (true);
+		doorcl.SetActive (false);
 	}
 
 	private void doorclose() {
-		doorop.gameObject.SetActive (false);
-		doorcl.gameObject.SetActive (true);
+		doorop.SetActive (false);
+		doorcl.SetActive (true);
 	}
 	
 	//coroutine to open and close the car at destinations
@@ -531,7 +531,7 @@ public class JControlledCar : JCar {
 		
 		// GameObject.Find only returns active objects. Deactivating the point here makes
 		// checkdestinations clear destinaion1, which ends this stop.
-		dest1.gameObject.SetActive(false);
+		dest1.SetActive(false);
 		multitouch.controls.gameObject.SetActive (true);
 		rigidbody.drag = 0.5f;
 		
@@ -562,7 +562,7 @@ public class JControlledCar : JCar {
 		}
 		passcamera = false;
 		
-		dest2.gameObject.SetActive(false);
+		dest2.SetActive(false);
 		multitouch.controls.gameObject.SetActive (true);
 		rigidbody.drag = 0.5f;
 		
@@ -593,7 +593,7 @@ public class JControlledCar : JCar {
 		}
 		passcamera = false;
 		
-		dest3.gameObject.SetActive(false);
+		dest3.SetActive(false);
 		multitouch.controls.gameObject.SetActive (true);
 		rigidbody.drag = 0.5f;
 		
@@ -645,7 +645,7 @@ public class JControlledCar : JCar {
 			rearcamera.gameObject.SetActive(false);
 			camborder.gameObject.SetActive(false);
 			pausebg.gameObject.SetActive(true);
-			PauseObject.gameObject.SetActive(true);
+			PauseObject.SetActive(true);
 			Time.timeScale = 0;
 			if (AudioListener.volume != 0) {
 				AudioListener.volume = 0;	
@@ -664,14 +664,14 @@ public class JControlledCar : JCar {
 		//help
 		if (currentlevel == 1 && PlayerPrefs.GetInt ("FinishTutorial") == 1 && HelpPop.activeInHierarchy) {
 			if (HelpPop.guiTexture.GetScreenRect ().Contains (position)) {
-				HelpPop.gameObject.SetActive (false);
+				HelpPop.SetActive (false);
 			}						
 		}
 		
 	}
 	
 	private IEnumerator wait( float sec ){
-		takeoffpass.gameObject.SetActive( true );
+		takeoffpass.SetActive( true );
 		if (ctrlf == 0) {
 			dooropen();
 			ctrlf = 1;

@@ -294,8 +294,8 @@ public class Levelcomplete : MonoBehaviour
 		loadLevelName=loadLevel;
 		// Scale 0 leaves the size to pixelInset alone. This dips it by 0.02 of the screen, then
 		// restores 0 and loads the stored scene about 0.3 s after the tap.
-		iTween.ScaleTo (gObject.gameObject, iTween.Hash ("x", -0.02, "y", -0.02,"time",0.1,"delay",0.1, "easetype", "easeInOutQuart"));
-		iTween.ScaleTo (gObject.gameObject, iTween.Hash ("x", 0, "y", 0,"time",0.1,"delay",0.2, "easetype", "easeInOutQuart","onComplete","RequestToLoadLevel","onCompleteTarget",gameObject));
+		iTween.ScaleTo (gObject, iTween.Hash ("x", -0.02, "y", -0.02,"time",0.1,"delay",0.1, "easetype", "easeInOutQuart"));
+		iTween.ScaleTo (gObject, iTween.Hash ("x", 0, "y", 0,"time",0.1,"delay",0.2, "easetype", "easeInOutQuart","onComplete","RequestToLoadLevel","onCompleteTarget",gameObject));
 		
 	}
 

@@ -127,7 +127,7 @@ public class Store : MonoBehaviour
 		iTween.MoveTo(lockTex3.gameObject, iTween.Hash("y",_lock3pos.y,"time",1,"delay",0.2,"easetype", "easeOutExpo"));
 		iTween.MoveTo(lockTex4.gameObject, iTween.Hash("y",_lock4pos.y,"time",1,"delay",0.2,"easetype", "easeOutExpo"));
 
-		iTween.MoveTo(Adfreebtn.gameObject, iTween.Hash("y",0.1,"time",0.75,"delay",1,"easetype", "easeOutQuint"));
+		iTween.MoveTo(Adfreebtn, iTween.Hash("y",0.1,"time",0.75,"delay",1,"easetype", "easeOutQuint"));
 		checkLocks ();
 
 

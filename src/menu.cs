@@ -264,9 +264,9 @@ public class menu : MonoBehaviour
     {
         // Stored in a field because the iTween completion callback takes no argument.
         loadLevelName = loadLevel;
-        iTween.ScaleTo(gObject.gameObject,
+        iTween.ScaleTo(gObject,
             iTween.Hash("x", -0.02f, "y", -0.02f, "time", 0.1f, "delay", 0.1f, "easetype", "easeInOutQuart"));
-        iTween.ScaleTo(gObject.gameObject,
+        iTween.ScaleTo(gObject,
             iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", 0.2f, "easetype", "easeInOutQuart", "onComplete",
                 "RequestToLoadLevel", "onCompleteTarget", gameObject));
     }

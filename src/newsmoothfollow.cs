@@ -123,7 +123,7 @@ public class newsmoothfollow : MonoBehaviour
     private IEnumerator waitToRemoveHelp()
     {
         yield return new WaitForSeconds(2f);
-        JControlledCar.HelpPop.gameObject.SetActive(true);
+        JControlledCar.HelpPop.SetActive(true);
     }
 
     private IEnumerator wait1(float sec)
@@ -138,7 +138,7 @@ public class newsmoothfollow : MonoBehaviour
             if (JControlledCar.currentlevel == 1 && PlayerPrefs.GetInt("FinishTutorial") != 1)
             {
                 Debug.Log("show help");
-                JControlledCar.HelpPop.gameObject.SetActive(false);
+                JControlledCar.HelpPop.SetActive(false);
                 Help.SetActive(true);
             }
 
