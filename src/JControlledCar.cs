@@ -143,8 +143,7 @@ public class JControlledCar : JCar {
 		// The scene name must be five characters followed by an integer, or int.Parse throws. A
 		// scene named with five characters then "3" gives level 3, which picks the night assets
 		// and the end scene below.
-		string levelnf = levelname.Substring (5);
-		currentlevel = int.Parse (levelnf);
+		currentlevel = int.Parse (levelname.Substring (5));
 		
 		//For help tutorial
 		HelpPop = GameObject.Find ("helpPop");
@@ -315,8 +314,6 @@ public class JControlledCar : JCar {
 			//will make the truck move in forward direction, to avoid this condition following code is written.
 			
 			if (torq >= 0) {
-				
-				var a = torq;
 				
 				torq = 0;
 				rigidbody.drag = 2;

@@ -22,11 +22,11 @@ public class LevelFailScreen : MonoBehaviour
 	{
 		// Invoke looks the method up by name, so renaming DisplayAd stops the ad with no compile
 		// error.
-		base.Invoke("DisplayAd", 0.1f);
+		Invoke("DisplayAd", 0.1f);
 	}
 	private void DisplayAd()
 	{
-		UnityEngine.Debug.Log("Displaying ads");
+		Debug.Log("Displaying ads");
 		gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page);
 	}
 	private void Update()

@@ -271,18 +271,17 @@ public class Levelcomplete : MonoBehaviour
 	{
 
 		// The text scales with screen width, so a 1280 px wide screen gives size 36.
-		int txtSize=(int)(Screen.width / 35);
-		textStyle.fontSize=int.Parse(txtSize.ToString());
+		textStyle.fontSize=Screen.width / 35;
 		textStyle.normal.textColor=Color.black;
 		
 		textStyle.font=scoreFont;
 		
 		// This reads the saved total every frame, and that total already includes this level's
 		// score added in Start.
-		GUI.Label(new Rect(Screen.width/1.56f,Screen.height/1.83f,200,100),""+PlayerPrefs.GetInt(gameEnum.Score).ToString(),textStyle);
-		GUI.Label(new Rect(Screen.width/3.0f,Screen.height/1.82f,200,100),""+levelscore.ToString(),textStyle);
+		GUI.Label(new Rect(Screen.width/1.56f,Screen.height/1.83f,200,100),PlayerPrefs.GetInt(gameEnum.Score).ToString(),textStyle);
+		GUI.Label(new Rect(Screen.width/3.0f,Screen.height/1.82f,200,100),levelscore.ToString(),textStyle);
 		
-		GUI.Label(new Rect(Screen.width/2.15f,Screen.height/2.31f,200,100),""+gameEnum.time.ToString(),textStyle);
+		GUI.Label(new Rect(Screen.width/2.15f,Screen.height/2.31f,200,100),gameEnum.time.ToString(),textStyle);
 			
 	}
 

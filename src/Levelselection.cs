@@ -240,10 +240,6 @@ public class Levelselection : MonoBehaviour
 	public void checkBikesLockStatus()
 	{
 		lockTex2 = GameObject.Find ("fbshare");
-	
-		GameObject lockImage = GameObject.Find ("lock3");
-		GameObject lockImage3 = GameObject.Find ("lock4");
-		GameObject lockImage4 = GameObject.Find ("lock5");
 		
 		// The thresholds are cumulative. A stored value of 4 opens tiles 2 to 4, 0 or 1 leaves
 		// only level 1 open, and anything from 10 up opens all ten.
@@ -296,8 +292,6 @@ public class Levelselection : MonoBehaviour
 
 	public static void unlockShareBike ()
 	{
-		GameObject lockImage2 = GameObject.Find ("lock2");
-
 		// fbShareButton is only assigned in Start, so this needs that Start to have run first.
 		fbShareButton.SetActive (false);
 	}

@@ -54,11 +54,6 @@ public class Store : MonoBehaviour
 
 
 
-	public Store()
-	{
-	}
-
-
 	private static string[] skus = new string[] { "com.examplestudio.bussimulator3d.noads", "com.examplestudio.bussimulator3d.unlockallbus", "com.examplestudio.bussimulator3d.unlockallbusandlevels" };
 
 	private bool onTimeclick = false;

@@ -63,15 +63,12 @@ public class TruckSelectionButtons : MonoBehaviour {
 	}
 	void OnGUI()
 	{	
-		// Integer division keeps this a whole number, so int.Parse accepts its text; a 1280-wide
-		// screen gives size 36.
-		float sizeUnity=Screen.width/35;
-
-		textStyle.fontSize = int.Parse(sizeUnity.ToString());
+		// Integer division: a 1280-wide screen gives size 36.
+		textStyle.fontSize = Screen.width/35;
 		textStyle.normal.textColor = Color.white;
 		textStyle.font = scoreFont;
 
-		GUI.Label (new Rect(Screen.width/1.18f, Screen.height/7.2f,200f,100f), "" + PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle);
+		GUI.Label (new Rect(Screen.width/1.18f, Screen.height/7.2f,200f,100f), PlayerPrefs.GetInt(gameEnum.Score).ToString(), textStyle);
 	}
 	void SetToScaleController(GUITexture guiObject)
 	{

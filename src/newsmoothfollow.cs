@@ -88,10 +88,6 @@ public class newsmoothfollow : MonoBehaviour
         // The intro lasts 8 s. If showbtns is still false by then, wait1 switches to the follow
         // view itself.
         StartCoroutine(wait1(8f));
-        string loadedLevelName = Application.loadedLevelName;
-        // The scene name must be at least 5 characters long, or Substring throws.
-        string s = loadedLevelName.Substring(5);
-        string text = s.ToString();
         drivertex = GameObject.Find("driver").guiTexture;
         drivertex.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
         drivertex.gameObject.SetActive(false);

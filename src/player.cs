@@ -140,10 +140,9 @@ public class player : MonoBehaviour
 			
 		} else if(isbrake&&accel>=0)//deccelaration function of the game.reduces the power to zero at certain slow rate.
 		{
-			float tempaccel=accel;
 			// Brake shrinks stored accel by a tenth per step: 0.25 becomes 0.225, then 0.2025;
 			// the wheels take the reduced torque as in forward mode.
-			accel-=tempaccel/10;
+			accel-=accel/10;
 			frontleft.motorTorque = accel;
 			frontright.motorTorque =accel;
 			rearleft.motorTorque =engtorque/gearratio[currentgear]*accel/2;
@@ -170,8 +169,7 @@ public class player : MonoBehaviour
 		print("levelname"+levelname);
 		// Scene names are expected to start with five characters followed by the level number, as
 		// in LEVEL12 giving 12; any other form throws in int.Parse.
-		string parseNumber=levelname.Substring(5);
-			currentlevel=int.Parse(parseNumber);
+		currentlevel=int.Parse(levelname.Substring(5));
 		print("level :: "+currentlevel);
 		
 	// Completion is acted on in the next physics step after touching the destination, and only if
@@ -242,7 +240,7 @@ public class player : MonoBehaviour
 			{camview=1;}
 		}
 		
-		GUI.Label (new Rect(Screen.width/3,Screen.height/32,(Screen.width/4),(Screen.height/4)),string.Empty + camview.ToString() );
+		GUI.Label (new Rect(Screen.width/3,Screen.height/32,(Screen.width/4),(Screen.height/4)),camview.ToString() );
 	}
 	
 	IEnumerator wait(float sec){
@@ -290,30 +288,26 @@ public class player : MonoBehaviour
 	/// Copies stiffness into locals only; the wheel colliders themselves are not modified.
 	/// </summary>
 	void SetRearSlip(float currentForwardFriction, float currentSidewayFriction) {
-		float currentForwardFriction1 = currentForwardFriction;
-		float currentSidewayFriction1 = currentSidewayFriction;
 		float SetR = rearleft.forwardFriction.stiffness;
 		float SetRR = rearright.forwardFriction.stiffness;
 		float SetRS = rearleft.sidewaysFriction.stiffness;
 		float SetRRS = rearright.sidewaysFriction.stiffness;
-		SetR = currentForwardFriction1;
-		SetRR = currentForwardFriction1;
-		SetRS = currentSidewayFriction1;
-		SetRRS = currentSidewayFriction1;
+		SetR = currentForwardFriction;
+		SetRR = currentForwardFriction;
+		SetRS = currentSidewayFriction;
+		SetRRS = currentSidewayFriction;
 
 	}
 
 	void SetFrontSlip(float currentForwardFriction, float currentSidewayFriction) {
-		float currentSidewayFriction1 = currentSidewayFriction;
-		float currentForwardFriction1 = currentForwardFriction;
 		WheelFrictionCurve SetF = frontleft.forwardFriction;
 		WheelFrictionCurve SetFR = frontright.forwardFriction;
 		WheelFrictionCurve SetFS = frontleft.sidewaysFriction;
 		WheelFrictionCurve SetFRS = frontright.sidewaysFriction;
-		SetF.stiffness = currentForwardFriction1;
-		SetFR.stiffness = currentForwardFriction1;
-		SetFRS.stiffness = currentSidewayFriction1;
-		SetFS.stiffness = currentSidewayFriction1;
+		SetF.stiffness = currentForwardFriction;
+		SetFR.stiffness = currentForwardFriction;
+		SetFRS.stiffness = currentSidewayFriction;
+		SetFS.stiffness = currentSidewayFriction;
 		frontleft.forwardFriction = SetF;
 		frontright.forwardFriction = SetFR;
 		frontleft.sidewaysFriction = SetFS;

@@ -69,10 +69,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Random
-	{
-	}
-
 	/// <summary>Kept in a file, one "key, kind, value" line a pref, so they survive a restart.</summary>
 	public static class PlayerPrefs
 	{
