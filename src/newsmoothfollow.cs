@@ -170,8 +170,8 @@ public class newsmoothfollow : MonoBehaviour
             // At level end the last timer text is stored, the camera drifts toward
             // Driverposition1, and it follows "offflight".
             gameEnum.time = text;
-            base.transform.position =
-                Vector3.Lerp(base.transform.position, driver1.transform.position, 0.5f * Time.deltaTime);
+            transform.position =
+                Vector3.Lerp(transform.position, driver1.transform.position, 0.5f * Time.deltaTime);
             camviewvalue = 1;
             Player1 = GameObject.Find("offflight").transform;
         }
@@ -180,80 +180,80 @@ public class newsmoothfollow : MonoBehaviour
         {
             // View 5 clears showbtns, which stops the timer drawing and hides the controls.
             showbtns = false;
-            base.transform.position = Vector3.Lerp(base.transform.position, Player1.transform.position, 0.5f * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, Player1.position, 0.5f * Time.deltaTime);
             SmoothLookAt();
-            base.transform.camera.farClipPlane = 500f;
+            camera.farClipPlane = 500f;
         }
 
         if (JControlledCar.passcamera)
         {
-            base.transform.camera.farClipPlane = 250f;
+            camera.farClipPlane = 250f;
             camviewvalue = 1;
         }
 
         if (camviewvalue == 1)
         {
-            base.transform.camera.farClipPlane = 250f;
+            camera.farClipPlane = 250f;
             // The x term scales with frame time. At 60 fps it is about −250 × 0.0167 ≈ −4.2.
             camview1 = new Vector3(-250f * Time.deltaTime, 8f, 10f);
             relCameraPos = Vector3.Lerp(relCameraPos, camview1, 0.5f * Time.deltaTime);
             if (JControlledCar.passcamera)
             {
-                base.transform.position = Vector3.Lerp(base.transform.position, newPos, smooth1 / 5f * Time.deltaTime);
+                transform.position = Vector3.Lerp(transform.position, newPos, smooth1 / 5f * Time.deltaTime);
             }
 
             SmoothLookAt();
             drivertex.gameObject.SetActive(false);
-            base.camera.fieldOfView = 60f;
-            base.transform.parent = null;
+            camera.fieldOfView = 60f;
+            transform.parent = null;
         }
         else if (camviewvalue == 2)
         {
-            base.transform.camera.farClipPlane = 250f;
+            camera.farClipPlane = 250f;
             drivertex.gameObject.SetActive(true);
             camview1 = driverposition;
-            base.transform.position = driverposition;
-            base.transform.localEulerAngles = Vector3.zero;
+            transform.position = driverposition;
+            transform.localEulerAngles = Vector3.zero;
             // Parented to Driverposition so the cockpit view moves with the bus.
-            base.transform.parent = Driver.transform;
-            base.camera.fieldOfView = 70f;
+            transform.parent = Driver.transform;
+            camera.fieldOfView = 70f;
             angle = 180f;
         }
         else if (camviewvalue == 4)
         {
-            base.transform.camera.farClipPlane = 250f;
+            camera.farClipPlane = 250f;
             angle = 180f;
             height = 10f;
             distance = 12f;
             Cam();
             drivertex.gameObject.SetActive(false);
-            base.camera.fieldOfView = 60f;
-            base.transform.parent = null;
+            camera.fieldOfView = 60f;
+            transform.parent = null;
         }
         else if (camviewvalue == 3)
         {
-            base.transform.camera.farClipPlane = 250f;
+            camera.farClipPlane = 250f;
             height = 5f;
             Cam();
             drivertex.gameObject.SetActive(false);
-            base.camera.fieldOfView = 60f;
-            base.transform.parent = null;
+            camera.fieldOfView = 60f;
+            transform.parent = null;
         }
 
         // Candidate points run from the offset position up toward a point above the player, at
         // fractions 0, 0.25, 0.5, 0.75 and 1. The first point that passes the check becomes
         // newPos, which view 1 uses while passcamera is set.
-        Vector3 position = Player1.position + relCameraPos;
-        Vector3 b = Player1.position + Vector3.up * relCameraPosMag;
-        Vector3[] array = new Vector3[5];
-        array[0] = position;
-        array[1] = Vector3.Lerp(position, b, 0.25f);
-        array[2] = Vector3.Lerp(position, b, 0.5f);
-        array[3] = Vector3.Lerp(position, b, 0.75f);
-        array[4] = b;
-        for (int i = 0; i < array.Length; i++)
+        Vector3 standardPos = Player1.position + relCameraPos;
+        Vector3 abovePos = Player1.position + Vector3.up * relCameraPosMag;
+        Vector3[] checkPoints = new Vector3[5];
+        checkPoints[0] = standardPos;
+        checkPoints[1] = Vector3.Lerp(standardPos, abovePos, 0.25f);
+        checkPoints[2] = Vector3.Lerp(standardPos, abovePos, 0.5f);
+        checkPoints[3] = Vector3.Lerp(standardPos, abovePos, 0.75f);
+        checkPoints[4] = abovePos;
+        for (int i = 0; i < checkPoints.Length; i++)
         {
-            if (ViewingPosCheck(array[i]))
+            if (ViewingPosCheck(checkPoints[i]))
             {
                 break;
             }
@@ -268,9 +268,9 @@ public class newsmoothfollow : MonoBehaviour
 
     private void SmoothLookAt()
     {
-        Vector3 forward = Player1.position - base.transform.position;
-        Quaternion quaternion = Quaternion.LookRotation(forward, Vector3.up);
-        base.transform.rotation = Quaternion.Lerp(base.transform.rotation, quaternion, smooth1 * Time.deltaTime);
+        Vector3 forward = Player1.position - transform.position;
+        Quaternion lookAtRotation = Quaternion.LookRotation(forward, Vector3.up);
+        transform.rotation = Quaternion.Lerp(transform.rotation, lookAtRotation, smooth1 * Time.deltaTime);
     }
 
     private void OnGUI()
@@ -280,8 +280,8 @@ public class newsmoothfollow : MonoBehaviour
         myStyle.fontSize = 20;
         if (showbtns)
         {
-            float num = Time.time - startTime;
-            restSeconds = countDownSeconds - num;
+            float elapsed = Time.time - startTime;
+            restSeconds = countDownSeconds - elapsed;
             if (restSeconds == 60f)
             {
                 print("One Minute Left");
@@ -312,17 +312,17 @@ public class newsmoothfollow : MonoBehaviour
 
         // The target yaw is the bus yaw minus angle (180 here), so a bus at yaw 30 gives −150. The
         // camera is placed distance units along that heading and eases toward bus y plus height.
-        float b = Player1.eulerAngles.y - angle;
-        float num = Player1.position.y + height;
-        float a = base.transform.eulerAngles.y;
-        float y = base.transform.position.y;
+        float wantedRotationAngle = Player1.eulerAngles.y - angle;
+        float wantedHeight = Player1.position.y + height;
+        float currentRotationAngle = transform.eulerAngles.y;
+        float currentHeight = transform.position.y;
         // LerpAngle handles the 360° wrap, so the camera turns the short way round.
-        a = Mathf.LerpAngle(a, b, rotationDamping * Time.deltaTime);
-        y = Mathf.Lerp(y, num, heightDamping * Time.deltaTime);
-        Quaternion quaternion = Quaternion.Euler(0f, a, 0f);
-        base.transform.position = Player1.position;
-        base.transform.position -= quaternion * Vector3.forward * distance;
-        base.transform.position = new Vector3(base.transform.position.x, y, base.transform.position.z);
-        base.transform.LookAt(Player1);
+        currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+        currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+        Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
+        transform.position = Player1.position;
+        transform.position -= currentRotation * Vector3.forward * distance;
+        transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
+        transform.LookAt(Player1);
     }
 }
