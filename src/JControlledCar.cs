@@ -74,9 +74,8 @@ public class JControlledCar : JCar {
 	private bool fronthit,backhit;
 	private GameObject frontwheel, backwheel, bus1obj, bus2obj, bus3obj, bus4obj;
 	
-	//random values
-	
-	private int ctrl, cntrl2, cntrl3;
+	// Door state at stop 1, 2, 3 and the last stop: 1 once the doors have opened there
+	private int doorOpen1, doorOpen2, doorOpen3;
 	
 	public static bool passcamera;
 	
@@ -91,7 +90,7 @@ public class JControlledCar : JCar {
 	public bool automatic = true;
 	public float shiftDownRPM = 1500;
 	public float shiftUpRPM = 2700;
-	private int ctrlf;
+	private int doorOpenFinal;
 	
 	private GUIStyle startBtnStyle;
 	private Texture2D startBtnTex;
@@ -261,7 +260,7 @@ public class JControlledCar : JCar {
         // The camera's remaining seconds are stored negated.
         timeseconds = -newsmoothfollow.roundedRestSeconds;
 		
-		float motor = 0;
+		float steer = 0;
 		float torq =0;
 		
 		// View 2 never shows the rear preview, even while reversing.
@@ -322,7 +321,7 @@ public class JControlledCar : JCar {
 		}
 		
 		//Controlling the steering angle and clamping it in between the -100 and 100 so that it limits the steering of the truck
-		motor =  -(Mathf.Clamp(steeringangle, -100, 100) / 100);
+		steer =  -(Mathf.Clamp(steeringangle, -100, 100) / 100);
 
 		// Automatic shifting between gears 0 and 1 follows the sign of the requested torque.
 		// Between higher gears it follows the RPM thresholds.
@@ -344,7 +343,7 @@ public class JControlledCar : JCar {
 			torq = -torq;
 		}
 		
-		HandleMotor(motor, torq);
+		HandleMotor(steer, torq);
 		
 		if (Input.GetMouseButtonDown(0))
 			MovementControl(Input.mousePosition);
@@ -465,27 +464,27 @@ public class JControlledCar : JCar {
 	}
 	
 	//helps to check the car to check whether it is laded properly to the truck pad
-	private void OnTriggerEnter( Collider cold ){
-		if (cold.gameObject.name == "front") {
+	private void OnTriggerEnter( Collider other ){
+		if (other.gameObject.name == "front") {
 			fronthit = true;
 		}
-		if (cold.gameObject.name == "back") {
+		if (other.gameObject.name == "back") {
 			backhit = true;
 		}
 		// Each bus trigger object is deactivated so its flag is set only once.
-		if (cold.gameObject.name == "bus1trig") {
+		if (other.gameObject.name == "bus1trig") {
 			wpobstacle.bus1trigger = true;
 			bus1obj.SetActive(false);
 		}
-		if (cold.gameObject.name == "bus2trig") {
+		if (other.gameObject.name == "bus2trig") {
 			wpobstacle.bus2trigger = true;
 			bus2obj.SetActive(false);
 		}
-		if (cold.gameObject.name == "bus3trig") {
+		if (other.gameObject.name == "bus3trig") {
 			wpobstacle.bus3trigger = true;
 			bus3obj.SetActive(false);
 		}
-		if (cold.gameObject.name == "bus4trig") {
+		if (other.gameObject.name == "bus4trig") {
 			wpobstacle.bus4trigger = true;
 			bus4obj.SetActive(false);
 		}
@@ -512,16 +511,16 @@ public class JControlledCar : JCar {
 		// value used while accelerating.
 		rigidbody.drag = 1000;
 		
-		if (ctrl == 0) {
+		if (doorOpen1 == 0) {
 			dooropen();
-			ctrl =1;
+			doorOpen1 =1;
 		}
 		
 		passcamera = true;
 		yield return new WaitForSeconds (sec);
-		if (ctrl == 1) {
+		if (doorOpen1 == 1) {
 			doorclose();
-			ctrl = 0;
+			doorOpen1 = 0;
 		}
 		
 		passcamera = false;
@@ -546,16 +545,16 @@ public class JControlledCar : JCar {
 		multitouch.controls.gameObject.SetActive (false);
 		rigidbody.drag = 1000;
 		
-		if (cntrl2 == 0) {
+		if (doorOpen2 == 0) {
 			dooropen();
-			cntrl2 = 1;
+			doorOpen2 = 1;
 		}
 		
 		passcamera = true;
 		yield return new WaitForSeconds (sec);
-		if (cntrl2 == 1) {
+		if (doorOpen2 == 1) {
 			doorclose();
-			cntrl2 = 0;
+			doorOpen2 = 0;
 		}
 		passcamera = false;
 		
@@ -579,13 +578,13 @@ public class JControlledCar : JCar {
 		rigidbody.drag = 1000;
 		
 		passcamera = true;
-		if (cntrl3 == 0) {
+		if (doorOpen3 == 0) {
 			dooropen();
-			cntrl3 = 1;
+			doorOpen3 = 1;
 		}
 
 		yield return new WaitForSeconds (sec);
-		if (cntrl3 == 1) {
+		if (doorOpen3 == 1) {
 			doorclose();
 		}
 		passcamera = false;
@@ -669,17 +668,17 @@ public class JControlledCar : JCar {
 	
 	private IEnumerator wait( float sec ){
 		takeoffpass.SetActive( true );
-		if (ctrlf == 0) {
+		if (doorOpenFinal == 0) {
 			dooropen();
-			ctrlf = 1;
+			doorOpenFinal = 1;
 		}
 		rigidbody.drag = 1000;
 		
 
 		yield return new WaitForSeconds( sec );
-		if (ctrlf == 1) {
+		if (doorOpenFinal == 1) {
 			doorclose();
-			ctrlf = 0;
+			doorOpenFinal = 0;
 		}
 
 		// Level 10 loads the final win scene, and every other level loads the level-complete

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Levelcomplete : MonoBehaviour 
 {
 	GUITexture background;
-	GUITexture rateUs;
+	GUITexture completeText;
 	GUITexture lboard;
 	GUITexture google;
 	GUITexture achiev;
@@ -44,7 +44,7 @@ public class Levelcomplete : MonoBehaviour
 	Vector3 _lboardpos=new Vector3(0.2f,0.07f,1f);
 	Vector3 _googlepos=new Vector3(0.1f,0.21f,2f);
 	Vector3 _achpos=new Vector3(0.12f,0.07f,1f);
-	Vector3 _ratepos=new Vector3(0.2f,0.5f,1f);
+	Vector3 _completetextpos=new Vector3(0.2f,0.5f,1f);
 	Vector3 _star1pos= new Vector3(0.42f,0.64f,1f);
 	Vector3 _star2pos= new Vector3(0.42f,0.64f,1f);
 	Vector3 _star3pos= new Vector3(0.42f,0.64f,1f);
@@ -101,8 +101,8 @@ public class Levelcomplete : MonoBehaviour
 		background=GameObject.Find("BG").guiTexture;
 		background.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 
-		rateUs=GameObject.Find("completetext").guiTexture;
-		SetToScaleController(rateUs);
+		completeText=GameObject.Find("completetext").guiTexture;
+		SetToScaleController(completeText);
 
 		title=GameObject.Find("title").guiTexture;
 		title.pixelInset=new Rect(0,0,Screen.width/4 ,Screen.height/10);
@@ -187,7 +187,7 @@ public class Levelcomplete : MonoBehaviour
 		iTween.MoveTo(lboard.gameObject,iTween.Hash("y",_lboardpos.y,"time",0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(achiev.gameObject,iTween.Hash("y",_achpos.y,"time",0.5, "delay", 1, "easetype", "easeOutQuint"));
 
-		iTween.MoveTo(rateUs.gameObject,iTween.Hash("y",_ratepos.y,"time",0.5, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(completeText.gameObject,iTween.Hash("y",_completetextpos.y,"time",0.5, "delay", 1, "easetype", "easeOutQuint"));
 
 		// Only the star for the earned grade slides in; the other two keep their scene positions.
 		// showRating sets at most one flag.

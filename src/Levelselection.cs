@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class Levelselection : MonoBehaviour
 {
-	public static string selectedbike;
+	public static string selectedLevel;
 	private RaycastHit hit = new RaycastHit ();
 	private Ray ray= new Ray();
 	private GameObject f1btns,f2btns;
@@ -61,7 +61,7 @@ public class Levelselection : MonoBehaviour
 		before =Resources.Load ("lock") as Texture2D;
 		after = Resources.Load("unlock") as Texture2D;
 		level1 = GameObject.Find ("Level1");
-		// Every tile except level 1 starts with the locked texture. checkBikesLockStatus then
+		// Every tile except level 1 starts with the locked texture. checkLevelsLockStatus then
 		// swaps in the unlocked texture for the levels already reached.
 		level1.transform.renderer.material.mainTexture=after;
 		level2 = GameObject.Find ("Level2");
@@ -89,7 +89,7 @@ public class Levelselection : MonoBehaviour
 		fbShareButton = GameObject.Find ("fbshare");
 		// Must run after the level fields and the lock/unlock textures are set above, because it
 		// dereferences them.
-		checkBikesLockStatus();
+		checkLevelsLockStatus();
 	}
 
 	private void SetToScaleController(GUITexture guiObject){
@@ -152,10 +152,10 @@ public class Levelselection : MonoBehaviour
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 				if (Physics.Raycast (ray, out hit, 100)) {
 					if (hit.transform.name == "Level1") {
-							selectedbike = "LEVEL1";
+							selectedLevel = "LEVEL1";
 							
 							
-							print (selectedbike + "got selected");
+							print (selectedLevel + "got selected");
 							goToOtherLevel ();
 				
 					}
@@ -165,54 +165,54 @@ public class Levelselection : MonoBehaviour
 						
 						level2.transform.renderer.material.mainTexture=after;
 						
-						selectedbike = "LEVEL2";
+						selectedLevel = "LEVEL2";
 						
 						goToOtherLevel ();
 					}
 						if (hit.transform.name == "Level3" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3 ) {
 						level3.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL3";
+						selectedLevel = "LEVEL3";
 						
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level4"  && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=4) {
 						level4.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL4";
+						selectedLevel = "LEVEL4";
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=5 ) {
 						level5.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL5";
+						selectedLevel = "LEVEL5";
 						
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level6" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=6 ) {
 						level6.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL6";
+						selectedLevel = "LEVEL6";
 						
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level7" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=7 ) {
 						level7.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL7";
+						selectedLevel = "LEVEL7";
 						
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=8 ) {
 						level8.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL8";
+						selectedLevel = "LEVEL8";
 						
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level9" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=9 ) {
 						level9.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL9";
+						selectedLevel = "LEVEL9";
 						
 						goToOtherLevel ();
 						}
 						if (hit.transform.name == "Level10" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=10 ) {
 						level10.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL10";
+						selectedLevel = "LEVEL10";
 						
 						goToOtherLevel ();
 						}
@@ -231,13 +231,13 @@ public class Levelselection : MonoBehaviour
 	
 		} else {
 			// Loading receives the "LEVEL<n>" string set by the tap handler.
-			Loading.levelName = selectedbike;
+			Loading.levelName = selectedLevel;
 			Application.LoadLevel ("Loading");
 			}
 
 	}
 
-	public void checkBikesLockStatus()
+	public void checkLevelsLockStatus()
 	{
 		lockTex2 = GameObject.Find ("fbshare");
 		

@@ -13,7 +13,7 @@ public class Loading : MonoBehaviour
 	public int x;
 	public int y;
 	private int proStatus;
-	private static Vector3 Vec3;
+	private static Vector3 guiScale;
 	private void Start()
 	{
 		this.proStatus = 0;
@@ -57,7 +57,7 @@ public class Loading : MonoBehaviour
 	public static void setGUIScale()
 	{
 		// GUI rects are laid out for 1280x800; on 1920x1200 both factors are 1.5.
-		Loading.Vec3 = new Vector3(Screen.width / 1280f, Screen.height / 800f, 1f);
-		GUI.matrix = Matrix4x4.Scale(Loading.Vec3);
+		Loading.guiScale = new Vector3(Screen.width / 1280f, Screen.height / 800f, 1f);
+		GUI.matrix = Matrix4x4.Scale(Loading.guiScale);
 	}
 }

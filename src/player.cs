@@ -288,30 +288,30 @@ public class player : MonoBehaviour
 	/// Copies stiffness into locals only; the wheel colliders themselves are not modified.
 	/// </summary>
 	void SetRearSlip(float currentForwardFriction, float currentSidewayFriction) {
-		float SetR = rearleft.forwardFriction.stiffness;
-		float SetRR = rearright.forwardFriction.stiffness;
-		float SetRS = rearleft.sidewaysFriction.stiffness;
-		float SetRRS = rearright.sidewaysFriction.stiffness;
-		SetR = currentForwardFriction;
-		SetRR = currentForwardFriction;
-		SetRS = currentSidewayFriction;
-		SetRRS = currentSidewayFriction;
+		float rearLeftForward = rearleft.forwardFriction.stiffness;
+		float rearRightForward = rearright.forwardFriction.stiffness;
+		float rearLeftSideways = rearleft.sidewaysFriction.stiffness;
+		float rearRightSideways = rearright.sidewaysFriction.stiffness;
+		rearLeftForward = currentForwardFriction;
+		rearRightForward = currentForwardFriction;
+		rearLeftSideways = currentSidewayFriction;
+		rearRightSideways = currentSidewayFriction;
 
 	}
 
 	void SetFrontSlip(float currentForwardFriction, float currentSidewayFriction) {
-		WheelFrictionCurve SetF = frontleft.forwardFriction;
-		WheelFrictionCurve SetFR = frontright.forwardFriction;
-		WheelFrictionCurve SetFS = frontleft.sidewaysFriction;
-		WheelFrictionCurve SetFRS = frontright.sidewaysFriction;
-		SetF.stiffness = currentForwardFriction;
-		SetFR.stiffness = currentForwardFriction;
-		SetFRS.stiffness = currentSidewayFriction;
-		SetFS.stiffness = currentSidewayFriction;
-		frontleft.forwardFriction = SetF;
-		frontright.forwardFriction = SetFR;
-		frontleft.sidewaysFriction = SetFS;
-		frontright.sidewaysFriction = SetFRS;
+		WheelFrictionCurve frontLeftForward = frontleft.forwardFriction;
+		WheelFrictionCurve frontRightForward = frontright.forwardFriction;
+		WheelFrictionCurve frontLeftSideways = frontleft.sidewaysFriction;
+		WheelFrictionCurve frontRightSideways = frontright.sidewaysFriction;
+		frontLeftForward.stiffness = currentForwardFriction;
+		frontRightForward.stiffness = currentForwardFriction;
+		frontRightSideways.stiffness = currentSidewayFriction;
+		frontLeftSideways.stiffness = currentSidewayFriction;
+		frontleft.forwardFriction = frontLeftForward;
+		frontright.forwardFriction = frontRightForward;
+		frontleft.sidewaysFriction = frontLeftSideways;
+		frontright.sidewaysFriction = frontRightSideways;
 
 	}
 }

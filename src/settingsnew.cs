@@ -16,9 +16,9 @@ public class settingsnew : MonoBehaviour  {
 	private GUITexture mute;
 	private GUITexture title;
 	private GUITexture mgames;
-	private GUITexture fb;
+	private GUITexture setting;
 	private GUITexture lvltext;
-	private GUITexture noAds;
+	private GUITexture gplus;
 	private GUITexture copyright;
     private GUITexture bribevia;
 	
@@ -28,13 +28,13 @@ public class settingsnew : MonoBehaviour  {
 	private Vector3 _retrypos = new Vector3 (0.23f, 0.388f, 1.0f);
 	private Vector3 _mgamespos = new Vector3 (0.3f, 0.1f, 1.5f);
 	private Vector3 _mutepos = new Vector3 (0.45f, 0.1f, 1.5f);
-	private Vector3 _fbpos = new Vector3 (0.15f, 0.38f, 1.0f);
+	private Vector3 _settingpos = new Vector3 (0.15f, 0.38f, 1.0f);
 	private Vector3 _lvlcomtxtpos = new Vector3 (0.45f, 0.55f, 1.0f);
 	private Vector3 _lvltxtpos = new Vector3 (0.45f, 0.75f, 1.0f);
 	private Vector3 _achpos = new Vector3 (0.64f, 0.7f, 1.0f);
 	private Vector3 _lboardpos = new Vector3 (0.88f, 0.7f, 1.0f);
 	private Vector3 _googlepos = new Vector3 (0.69f, 0.71f, 1.0f);
-	private Vector3 _noadPos = new Vector3 (-0.1f, 0.38f, 1.0f);
+	private Vector3 _gplusPos = new Vector3 (-0.1f, 0.38f, 1.0f);
     private Vector3 _timuzpos = new Vector3(0.64f, 0.35f, 1.0f);
     private Vector3 _copypos = new Vector3(0.64f, 0.02f, 1.0f);
 
@@ -64,8 +64,8 @@ public class settingsnew : MonoBehaviour  {
 		SetToScaleController(home);
 		mgames = GameObject.Find("mgames").guiTexture;
 		SetToScaleController(mgames);
-		fb = GameObject.Find ("setting").guiTexture;
-		fb.pixelInset = new Rect(0f, 0f, Screen.width /13, Screen.width/15);
+		setting = GameObject.Find ("setting").guiTexture;
+		setting.pixelInset = new Rect(0f, 0f, Screen.width /13, Screen.width/15);
 	
 		lvlcombox = GameObject.Find ("innerbox").guiTexture;
 		lvlcombox.pixelInset = new Rect(0f, 0f, Screen.width / 1.35f, Screen.height / 1.1f);
@@ -84,8 +84,8 @@ public class settingsnew : MonoBehaviour  {
 
 		achiev = GameObject.Find("Achievements").guiTexture;
 		achiev.pixelInset = new Rect(0f, 0f, Screen.width / 9.5f, Screen.height / 4);
-		noAds = GameObject.Find("gplus").guiTexture;
-		noAds.pixelInset = new Rect(0f, 0f, Screen.width / 13, Screen.width / 14);
+		gplus = GameObject.Find("gplus").guiTexture;
+		gplus.pixelInset = new Rect(0f, 0f, Screen.width / 13, Screen.width / 14);
 
 		copyright = GameObject.Find("copyright").guiTexture;
 		copyright.pixelInset = new Rect(0f, 0f, Screen.width/3, Screen.width / 17);
@@ -107,14 +107,14 @@ public class settingsnew : MonoBehaviour  {
 		iTween.MoveTo(mute.gameObject, iTween.Hash("y", _mutepos.y, "time", 1.5, "delay", 1, "easetype", "easeOutQuint")); 
 
 		iTween.MoveTo(mgames.gameObject, iTween.Hash("y", _mgamespos.y, "time", 1.5, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(fb.gameObject, iTween.Hash("x", _fbpos.x, "time", 1, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(setting.gameObject, iTween.Hash("x", _settingpos.x, "time", 1, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.FadeTo(lvlcomtext.gameObject, iTween.Hash("alpha", 1, "time",.5, "delay",1, "easetype","easeincubic"));
 		iTween.FadeTo (background.gameObject, iTween.Hash ("alpha", 1, "time", 1, "delay", 1, "easetype", "easeincubic"));
 		iTween.MoveTo(lvltext.gameObject,iTween.Hash("x", _lvltxtpos.x, "time", 1, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(lboard.gameObject, iTween.Hash("y", _lboardpos.y, "time", .5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(google.gameObject, iTween.Hash("y", _googlepos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(achiev.gameObject, iTween.Hash("y", _achpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(noAds.gameObject, iTween.Hash("y", _noadPos.y, "time", 1, "delay", 1, "easetype", "EaseInOutElastic"));
+		iTween.MoveTo(gplus.gameObject, iTween.Hash("y", _gplusPos.y, "time", 1, "delay", 1, "easetype", "EaseInOutElastic"));
         iTween.MoveTo(bribevia.gameObject, iTween.Hash("y", _timuzpos.y, "time", .5,"delay",1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(copyright.gameObject, iTween.Hash("y", _copypos.y, "time", 0.8f,"delay",1, "easetype", "EaseInOutElastic"));
 		
