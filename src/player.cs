@@ -156,10 +156,10 @@ public class player : MonoBehaviour
 		
 
 		
-		// Steering uses the Horizontal axis at up to 30 degrees, not the touch steering value read
-		// above.
-		frontleft .steerAngle =30*Input .GetAxis ("Horizontal");
-		frontright.steerAngle =30*Input.GetAxis ("Horizontal");
+		// Steering uses the Horizontal axis at up to steerstrength degrees, not the touch steering
+		// value read above.
+		frontleft .steerAngle =steerstrength*Input .GetAxis ("Horizontal");
+		frontright.steerAngle =steerstrength*Input.GetAxis ("Horizontal");
  
 		driver = GameObject .Find ("Driverpositionnew");
 		drivepos= driver.transform.position ;
