@@ -506,7 +506,7 @@ public class JControlledCar : JCar {
 	private IEnumerator waitforpassengers1( float sec ){
 		dest1move = true;
 		newsmoothfollow.showbtns=false;
-		multitouch.controls.gameObject.SetActive (false);
+		multitouch.controls.SetActive (false);
 		// A drag of 1000 holds the bus still while passengers board. It goes back to 0.5, the
 		// value used while accelerating.
 		rigidbody.drag = 1000;
@@ -528,7 +528,7 @@ public class JControlledCar : JCar {
 		// GameObject.Find only returns active objects. Deactivating the point here makes
 		// checkdestinations clear destinaion1, which ends this stop.
 		dest1.SetActive(false);
-		multitouch.controls.gameObject.SetActive (true);
+		multitouch.controls.SetActive (true);
 		rigidbody.drag = 0.5f;
 		
 		newsmoothfollow.showbtns=true;
@@ -542,7 +542,7 @@ public class JControlledCar : JCar {
 		
 		dest2move = true;
 		newsmoothfollow.showbtns=false;
-		multitouch.controls.gameObject.SetActive (false);
+		multitouch.controls.SetActive (false);
 		rigidbody.drag = 1000;
 		
 		if (doorOpen2 == 0) {
@@ -559,7 +559,7 @@ public class JControlledCar : JCar {
 		passcamera = false;
 		
 		dest2.SetActive(false);
-		multitouch.controls.gameObject.SetActive (true);
+		multitouch.controls.SetActive (true);
 		rigidbody.drag = 0.5f;
 		
 		newsmoothfollow.showbtns=true;
@@ -574,7 +574,7 @@ public class JControlledCar : JCar {
 	private IEnumerator waitforpassengers3( float sec ){
 		dest3move = true;
 		newsmoothfollow.showbtns=false;
-		multitouch.controls.gameObject.SetActive (false);
+		multitouch.controls.SetActive (false);
 		rigidbody.drag = 1000;
 		
 		passcamera = true;
@@ -590,7 +590,7 @@ public class JControlledCar : JCar {
 		passcamera = false;
 		
 		dest3.SetActive(false);
-		multitouch.controls.gameObject.SetActive (true);
+		multitouch.controls.SetActive (true);
 		rigidbody.drag = 0.5f;
 		
 		newsmoothfollow.showbtns=true;
